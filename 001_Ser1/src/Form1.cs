@@ -363,7 +363,7 @@ namespace Ser1
                             sinBuffLock = 1;  //read active
                             // This reads at most 256 characters per poll. Longer messages are
                             // built up across polls in sinBuffer.
-                            i = serialPort1.Read(sinBufferTemp, 0, 256);
+                            i = serialPort1.Read(sinBufferTemp, 0, Math.Min(serialPort1.BytesToRead, 256));
                             string stringx = new string(sinBufferTemp, 0, i);
 
                             sinBuffer = sinBuffer + stringx; //collect serial interface messages to string
