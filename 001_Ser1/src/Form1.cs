@@ -1259,7 +1259,7 @@ namespace Ser1
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[PING_IP]=") + 10).//
                                     Replace(",", "\0");
-                        Port1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[PING_FERQ]=") + 12).//
+                        Port1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[PING_FREQ]=") + 12).//
                                     Replace(",", "\0");
                         Temp = ReadBufferString.Substring(ReadBufferString.IndexOf("[PING_ERRL]=") + 12).//
                                     Replace("\r\n", "\0");

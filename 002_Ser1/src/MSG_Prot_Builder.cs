@@ -134,6 +134,20 @@ namespace Ser1
                     if (OUTbuffer.Length == "AT@EMTYPE=[PROT]=\r".Length) OUTbuffer = "AT\r";
                     break;
 
+                case konstansok.PINGCHK:
+                    OUTbuffer = "AT@PINGCHK=[PING_IP]=";
+                    OUTbuffer += frm.getString(cmd, TelCnt, SmsCnt, MerkCnt);
+                    OUTbuffer += '\r';
+                    if (OUTbuffer.Length == "AT@PINGCHK=[PING_IP]=\r".Length) OUTbuffer = "AT\r";
+                    break;
+
+                case konstansok.DATAWD:
+                    OUTbuffer = "AT@DATAWD=";
+                    OUTbuffer += frm.getString(cmd, TelCnt, SmsCnt, MerkCnt);
+                    OUTbuffer += '\r';
+                    if (OUTbuffer.Length == "AT@DATAWD=\r".Length) OUTbuffer = "AT\r";
+                    break;
+
                 // The delete sequence starts at APNNAME, but only GSMNETWORK has a case, so in
                 // that first phase OUTbuffer keeps its previous content.
                 case konstansok.DELETE:
@@ -253,6 +267,14 @@ namespace Ser1
                             OUTbuffer = "AT+CREG?\r";
                             break;
 
+                        case konstansok.PINGCHK:
+                            OUTbuffer = "AT@PINGCHK?\r";
+                            break;
+
+                        case konstansok.DATAWD:
+                            OUTbuffer = "AT@DATAWD?\r";
+                            break;
+
                         case konstansok.DIR:
                             OUTbuffer = "AT#DIR\r";
                             break;
@@ -327,7 +349,8 @@ namespace Ser1
             }
 
             // Read order: APNNAME, DSTIPPORT, SERIAL, CREG, GSMNETWORK, then EMTYPE, TZ, ULOG when
-            // the meter box is checked, and DIR last. DIR clears isReadReq2 and returns to idle.
+            // the meter box is checked, then PINGCHK, DATAWD, and DIR last. DIR clears isReadReq2
+            // and returns to idle.
             switch (this.readingPhase2)
             {
                 case konstansok.APNNAME:
@@ -354,7 +377,7 @@ namespace Ser1
                     if (frm.cbIsElmeter.Checked)
                         this.readingPhase2 = konstansok.EMTYPE;
                     else
-                        this.readingPhase2 = konstansok.DIR;
+                        this.readingPhase2 = konstansok.PINGCHK;
                     break;
 
                 case konstansok.CREG:
@@ -375,6 +398,14 @@ namespace Ser1
                     break;
 
                 case konstansok.ULOG:
+                    readingPhase2 = konstansok.PINGCHK;
+                    break;
+
+                case konstansok.PINGCHK:
+                    readingPhase2 = konstansok.DATAWD;
+                    break;
+
+                case konstansok.DATAWD:
                     readingPhase2 = konstansok.DIR;
                     break;
             }

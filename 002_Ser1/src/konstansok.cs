@@ -46,6 +46,9 @@ namespace Ser1
         public const char TZ = 'Z';
         public const char ULOG = 'U';
 
+        public const char PINGCHK = 'p';
+        public const char DATAWD = 'w';
+
         public const int INPUTBUFFSIZE = 256;
     }
 }

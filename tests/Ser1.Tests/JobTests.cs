@@ -49,5 +49,84 @@ namespace Ser1.Tests
                 w.StartModem(false);
             }
         }
+
+        void Fill(string apn)
+        {
+            w.Type("GSMNW", "23003");
+            w.Type("APNNAME", apn);
+            w.Type("APNUN", "joe");
+            w.Type("APNPW", "secret");
+            w.Type("DSTIP", "192.0.2.10");
+            w.Type("DSTPORT", "7001");
+            w.Type("SERIAL", "19200,8N1,NONE");
+            w.Type("PingAddr", "host1");
+            w.Type("PingFreq", "60");
+            w.Type("PingErr", "5");
+            w.Type("DadatWD", "600");
+        }
+
+        string Write()
+        {
+            var mark = w.LogMark();
+            w.Click("button5");
+            w.WaitUntil(() => w.Find<Control>("button2").Enabled && w.Find<Control>("infotext").Text == "Modem Connection OK");
+            return w.LogSince(mark);
+        }
+
+        [Fact]
+        public void Write_puts_every_setting_into_the_modem()
+        {
+            w.Connect();
+            Fill("web.example");
+            var log = Write();
+            Assert.Contains("> AT@NETWORK=23003\r", log);
+            Assert.Contains("> AT@SETGPRS=[APN]=web.example,[UN]=joe,[PWD]=***\r", log);
+            Assert.Contains("> AT@SETTCPDATA=[SERV_IP]=192.0.2.10,[SERV_PORT]=7001\r", log);
+            Assert.Contains("> AT@SETPORT=19200,8N1,NONE\r", log);
+            Assert.Contains("> AT@PINGCHK=[PING_IP]=host1,[PING_FREQ]=60,[PING_ERRL]=5\r", log);
+            Assert.Contains("> AT@DATAWD=600\r", log);
+            Assert.DoesNotContain("ERROR", log);
+            AssertActions(true);
+        }
+
+        [Fact]
+        public void Write_with_empty_apn_sends_at_and_fills_ping_defaults()
+        {
+            w.Connect();
+            Fill("");
+            w.Type("PingFreq", "");
+            w.Type("PingErr", "");
+            w.Type("DadatWD", "900 /s");
+            var log = Write();
+            Assert.DoesNotContain("SETGPRS", log);
+            Assert.Contains("> AT@SETTCPDATA=", log);
+            Assert.Contains("> AT@PINGCHK=[PING_IP]=host1,[PING_FREQ]=30,[PING_ERRL]=3\r", log);
+            Assert.Contains("> AT@DATAWD=900\r", log);
+            Assert.Equal("30", w.Shown("PingFreq"));
+        }
+
+        [Fact]
+        public void Read_brings_every_setting_back()
+        {
+            w.Connect();
+            Fill("web.example");
+            Write();
+            w.Click("button2");
+            w.WaitUntil(() => w.Form.isReadReq2 == 0 && w.Find<Control>("button2").Enabled);
+            Assert.Equal("23003", w.Shown("GSMNW"));
+            Assert.Equal("web.example", w.Shown("APNNAME"));
+            Assert.Equal("joe", w.Shown("APNUN"));
+            Assert.Equal("secret", w.Shown("APNPW"));
+            Assert.Equal("192.0.2.10", w.Shown("DSTIP"));
+            Assert.Equal("7001", w.Shown("DSTPORT"));
+            Assert.Equal("19200,8N1,NONE", w.Shown("SERIAL"));
+            Assert.Equal("host1", w.Shown("PingAddr"));
+            Assert.Equal("60", w.Shown("PingFreq"));
+            Assert.Equal("5", w.Shown("PingErr"));
+            Assert.Equal("600", w.Shown("DadatWD"));
+            Assert.Equal("+CREG: 0,1", w.Shown("textBox3"));
+            Assert.EndsWith("M2M_ENG.BIN", w.Shown("textBox4"));
+            AssertActions(true);
+        }
     }
 }
