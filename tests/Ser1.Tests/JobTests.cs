@@ -32,13 +32,12 @@ namespace Ser1.Tests
         public void Connect_to_a_silent_modem_searches_with_esc()
         {
             w.Connect();
-            w.Click("button3");
+            w.Disconnect();
             w.StartModem(true);
             try
             {
                 var mark = w.LogMark();
-                w.Ui(() => w.Find<ComboBox>("cbSerialPortName").SelectedItem = ModemWindow.Port);
-                w.Click("button1");
+                w.ClickConnect();
                 w.WaitUntil(() => w.Find<Control>("infotext").Text == "Searching modem...");
                 ModemWindow.Wait(() => w.LogSince(mark).Contains(" > \u001b"), 10);
                 Assert.False(w.Enabled("button2"));
@@ -126,6 +125,64 @@ namespace Ser1.Tests
             Assert.Equal("600", w.Shown("DadatWD"));
             Assert.Equal("+CREG: 0,1", w.Shown("textBox3"));
             Assert.EndsWith("M2M_ENG.BIN", w.Shown("textBox4"));
+            AssertActions(true);
+        }
+        [Fact]
+        public void Gprs_check_configures_opens_shows_the_address_and_closes()
+        {
+            w.Connect();
+            w.Type("APNNAME", "web.example");
+            w.Type("APNUN", "joe");
+            w.Type("APNPW", "secret");
+            var mark = w.LogMark();
+            w.Click("button9");
+            w.WaitUntil(() => !w.Form.isGPRStesting && w.Find<Control>("button2").Enabled);
+            var log = w.LogSince(mark);
+            var sent = new[] { "AT#CONF=GPRS_PN=web.example\r", "AT#CONF=PPP_UID=joe\r", "AT#CONF=PPP_PWD=secret\r",
+                "AT#PPPOPEN\r", "AT#IPADDR\r", "AT#PPPCLOSE\r" };
+            var at = 0;
+            foreach (var cmd in sent)
+            {
+                at = log.IndexOf("> " + cmd, at);
+                Assert.True(at >= 0, cmd + " not sent in order");
+            }
+            Assert.Equal("10.64.12.7", w.Shown("GPRS_INFO"));
+            AssertActions(true);
+        }
+
+        [Fact]
+        public void Signal_monitors_show_the_cells_until_clicked_again()
+        {
+            w.Connect();
+            w.Click("MONIb");
+            Assert.False(w.Ui(() => w.Find<Control>("MONPb").Visible));
+            w.WaitUntil(() => w.Find<Control>("MONIv1").Text.Split('\0')[0] == "-67");
+            w.Click("MONIb");
+            w.WaitUntil(() => w.Find<Control>("infotext").Text == "Modem Connection OK");
+            Assert.True(w.Ui(() => w.Find<Control>("MONPb").Visible));
+            AssertActions(true);
+
+            w.Click("MONPb");
+            w.WaitUntil(() => w.Find<Control>("MONPv2").Text.Length > 0);
+            Assert.Equal("-81", w.Shown("MONPv1"));
+            Assert.Equal("-93", w.Shown("MONPv2"));
+            w.Click("MONPb");
+            w.WaitUntil(() => w.Find<Control>("infotext").Text == "Modem Connection OK");
+            AssertActions(true);
+        }
+
+        [Fact]
+        public void Disconnect_closes_the_port_and_connect_works_again()
+        {
+            w.Connect();
+            w.Disconnect();
+            Assert.Equal("Stopped!", w.Shown("infoLabel"));
+            var port = (System.IO.Ports.SerialPort)typeof(Form1)
+                .GetField("serialPort1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.False(port.IsOpen);
+            Assert.True(w.Enabled("button1") && w.Enabled("cbSerialPortName"));
+            AssertActions(false);
+            w.Connect();
             AssertActions(true);
         }
     }

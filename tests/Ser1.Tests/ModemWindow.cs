@@ -99,13 +99,24 @@ namespace Ser1.Tests
             }
         }
 
-        /// <summary>Connects to the stand-in if not connected, as a user does.</summary>
-        public void Connect()
+        public void ClickConnect()
         {
-            if (!Enabled("button1")) return;
             Ui(() => Find<ComboBox>("cbSerialPortName").SelectedItem = Port);
             Click("button1");
-            WaitUntil(() => Find<Control>("infotext").Text == "Modem Connection OK" && Find<Control>("button2").Enabled);
+        }
+
+        /// <summary>Connects to the stand-in if not connected, and waits for the idle modem.</summary>
+        public void Connect()
+        {
+            if (Enabled("button1")) ClickConnect();
+            WaitUntil(() => Find<Control>("infotext").Text == "Modem Connection OK" && Find<Control>("button2").Enabled, 60);
+        }
+
+        /// <summary>Disconnects between two exchanges, in the idle pause, as a user does.</summary>
+        public void Disconnect()
+        {
+            WaitUntil(() => Find<Control>("infoLabel").Text == "Waiting...");
+            Click("button3");
         }
 
         public void Dispose()
