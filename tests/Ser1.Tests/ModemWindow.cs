@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Ser1;
 using Xunit;
 
 namespace Ser1.Tests
