@@ -68,7 +68,7 @@ namespace Ser1.Tests
         {
             var mark = w.LogMark();
             w.Click("button5");
-            w.WaitUntil(() => w.Find<Control>("button2").Enabled && w.Find<Control>("infotext").Text == "Modem Connection OK");
+            w.WaitIdle();
             return w.LogSince(mark);
         }
 
@@ -127,6 +127,7 @@ namespace Ser1.Tests
             Assert.EndsWith("M2M_ENG.BIN", w.Shown("textBox4"));
             AssertActions(true);
         }
+
         [Fact]
         public void Gprs_check_configures_opens_shows_the_address_and_closes()
         {
@@ -156,9 +157,9 @@ namespace Ser1.Tests
             w.Connect();
             w.Click("MONIb");
             Assert.False(w.Ui(() => w.Find<Control>("MONPb").Visible));
-            w.WaitUntil(() => w.Find<Control>("MONIv1").Text.Split('\0')[0] == "-67");
+            ModemWindow.Wait(() => w.Shown("MONIv1") == "-67", 30);
             w.Click("MONIb");
-            w.WaitUntil(() => w.Find<Control>("infotext").Text == "Modem Connection OK");
+            w.WaitIdle();
             Assert.True(w.Ui(() => w.Find<Control>("MONPb").Visible));
             AssertActions(true);
 
@@ -167,7 +168,7 @@ namespace Ser1.Tests
             Assert.Equal("-81", w.Shown("MONPv1"));
             Assert.Equal("-93", w.Shown("MONPv2"));
             w.Click("MONPb");
-            w.WaitUntil(() => w.Find<Control>("infotext").Text == "Modem Connection OK");
+            w.WaitIdle();
             AssertActions(true);
         }
 

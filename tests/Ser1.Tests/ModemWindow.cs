@@ -104,11 +104,15 @@ namespace Ser1.Tests
             Click("button1");
         }
 
+        /// <summary>Waits until the modem answers idle queries and the actions are enabled.</summary>
+        public void WaitIdle() =>
+            WaitUntil(() => Find<Control>("infotext").Text == "Modem Connection OK" && Find<Control>("button2").Enabled, 60);
+
         /// <summary>Connects to the stand-in if not connected, and waits for the idle modem.</summary>
         public void Connect()
         {
             if (Enabled("button1")) ClickConnect();
-            WaitUntil(() => Find<Control>("infotext").Text == "Modem Connection OK" && Find<Control>("button2").Enabled, 60);
+            WaitIdle();
         }
 
         /// <summary>Disconnects between two exchanges, in the idle pause, as a user does.</summary>
