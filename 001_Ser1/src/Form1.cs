@@ -393,6 +393,10 @@ namespace Ser1
                 catch (System.TimeoutException)
                 {
                 }
+                // A disconnect can close the port between the suspend check and a read.
+                catch (System.InvalidOperationException)
+                {
+                }
 
 
                 // The 25 ms sleep limits polling to about 40 passes a second.

@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -179,8 +181,15 @@ namespace Ser1.Tests
             w.Disconnect();
             Assert.Equal("Stopped!", w.Shown("infoLabel"));
             var port = (System.IO.Ports.SerialPort)typeof(Form1)
-                .GetField("serialPort1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                .GetField("serialPort1", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.False(port.IsOpen);
+            // The reader meets the closed port between its suspend check and a read, and lives on.
+            var suspend = typeof(Form1).GetField("_suspend", BindingFlags.NonPublic | BindingFlags.Static);
+            suspend.SetValue(null, false);
+            Thread.Sleep(300);
+            suspend.SetValue(null, true);
+            var reader = (Thread)typeof(Form1).GetField("readThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w.Form);
+            Assert.True(reader.IsAlive);
             Assert.True(w.Enabled("button1") && w.Enabled("cbSerialPortName"));
             AssertActions(false);
             w.Connect();
