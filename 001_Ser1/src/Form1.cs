@@ -301,6 +301,8 @@ namespace Ser1
                 catch (Exception e1)
                 {
                     writer.WriteLine(System.DateTime.Now.ToString("HH:mm:ss.fff") + " ! " + e1.Message);
+                    writer.Flush();
+                    textBox4.Text = e1.Message;
                 }
             }
         }
@@ -319,6 +321,8 @@ namespace Ser1
                 catch (Exception e1)
                 {
                     writer.WriteLine(System.DateTime.Now.ToString("HH:mm:ss.fff") + " ! " + e1.Message);
+                    writer.Flush();
+                    textBox4.Text = e1.Message;
                 }
             }
         }
