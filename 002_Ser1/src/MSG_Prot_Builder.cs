@@ -148,12 +148,11 @@ namespace Ser1
                     if (OUTbuffer.Length == "AT@DATAWD=\r".Length) OUTbuffer = "AT\r";
                     break;
 
-                // The delete sequence starts at APNNAME, but only GSMNETWORK has a case, so in
-                // that first phase OUTbuffer keeps its previous content.
+                // The delete sequence starts at GSMNETWORK, the phase that has a case.
                 case konstansok.DELETE:
                     if (deletingPhase == '1')
                     {
-                        deletingPhase = konstansok.APNNAME;
+                        deletingPhase = konstansok.GSMNETWORK;
                     }
                     switch (deletingPhase)
                     {
