@@ -739,7 +739,7 @@ namespace Ser1
                 {
 
                     case 'A':
-                        msgProt.asm('1', this, 'y');
+                        msgProt.asm(konstansok.AT, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -747,7 +747,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'E': // Search modem answering
-                        msgProt.asm('3', this, 'y');
+                        msgProt.asm(konstansok.ESC, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -756,7 +756,7 @@ namespace Ser1
 
                         break;
                     case 'R':
-                        msgProt.asm('7', this, 'y');
+                        msgProt.asm(konstansok.TAIL, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -764,7 +764,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'D':
-                        msgProt.asm('8', this, 'y');
+                        msgProt.asm(konstansok.DELETE, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -772,7 +772,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'G': //1. GSMNetwork Data Write
-                        msgProt.asm('9', this, 'y');
+                        msgProt.asm(konstansok.GSMNETWORK, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -780,7 +780,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'N': //2. APN Network Config Data Write
-                        msgProt.asm('B', this, 'y');
+                        msgProt.asm(konstansok.APNNAME, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -788,7 +788,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'I':  //3. IP Config Data Write
-                        msgProt.asm('C', this, 'y');
+                        msgProt.asm(konstansok.DSTIPPORT, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -796,7 +796,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'S':  //4. Serial Config Data Write
-                        msgProt.asm('F', this, 'y');
+                        msgProt.asm(konstansok.SERIAL, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -804,7 +804,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'Y': //5. Electric Meter Write 1/2
-                        msgProt.asm('T', this, 'y');
+                        msgProt.asm(konstansok.EMTYPE, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -812,7 +812,7 @@ namespace Ser1
                         writer.Flush();
                         break; //E.M. 1/2
                     case 'P': //5. Electric Meter Write 2/2
-                        msgProt.asm('P', this, 'y');
+                        msgProt.asm(konstansok.EMPROT, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -821,7 +821,7 @@ namespace Ser1
                         break; //E.M. 2/2
 
                     case 'T': //GPRS test
-                        msgProt.asm('G', this, 'y');
+                        msgProt.asm(konstansok.GPRS, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -829,7 +829,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'Q': //MONI test - Local Cell
-                        msgProt.asm('K', this, 'y');
+                        msgProt.asm(konstansok.MONI, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -837,7 +837,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'q': //MONP test - Neighbour Cell
-                        msgProt.asm('L', this, 'y');
+                        msgProt.asm(konstansok.MONP, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -846,7 +846,7 @@ namespace Ser1
                         break;
 
                     case 'Z': //6. TimeZone Write
-                        msgProt.asm('Z', this, 'y');
+                        msgProt.asm(konstansok.TZ, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -855,7 +855,7 @@ namespace Ser1
                         break;
 
                     case 'L': //Activate modem LOGSEND
-                        msgProt.asm('U', this, 'y');
+                        msgProt.asm(konstansok.ULOG, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -863,7 +863,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'p': //PING                        
-                        msgProt.asm('p', this, 'y');
+                        msgProt.asm(konstansok.PINGCHK, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -871,7 +871,7 @@ namespace Ser1
                         writer.Flush();
                         break;
                     case 'w': //Data Watchdog
-                        msgProt.asm('w', this, 'y');
+                        msgProt.asm(konstansok.DATAWD, this, 'y');
                         serialPort1.Write(msgProt.OUTbuffer);
 
                         //DUMP
@@ -970,13 +970,13 @@ namespace Ser1
             string dot = ",";
             switch (cmd)
             {
-                case '1':  //
+                case konstansok.AT:
                     SendBuffer = "";
                     break;
-                case '9':  //GSMNetwork
+                case konstansok.GSMNETWORK:  //GSMNetwork
                     SendBuffer = GSMNW.Text;
                     break;
-                case 'B':  //APNNAME
+                case konstansok.APNNAME:
                     if (APNNAME.TextLength > 0)
                     {
                         // Example: APN "net", user "u" and password "p" give "net,[UN]=u,[PWD]=p".
@@ -984,7 +984,7 @@ namespace Ser1
                         SendBuffer = APNNAME.Text + dot + "[UN]=" + APNUN.Text + dot + "[PWD]=" + APNPW.Text;
                     }
                     break;
-                case 'Z':  //TimeZone
+                case konstansok.TZ:  //TimeZone
                     // The time-zone payload is sent only when the meter field is filled. With
                     // meter "2" and server "1", the result is "[M]=2,[S]=1".
                     if (tbTZm.TextLength > 0)
@@ -1003,7 +1003,7 @@ namespace Ser1
                         }
                     }
                     break;    
-                case 'U':  //ULog
+                case konstansok.ULOG:  //ULog
                     if (ULog.Checked == true)
                     {
                         SendBuffer = "ON";
@@ -1014,44 +1014,44 @@ namespace Ser1
                     }
                     break;
                    
-                case 'C':  //SERV_IP , PORT_SER
+                case konstansok.DSTIPPORT:  //SERV_IP , PORT_SER
                     if ((DSTIP.TextLength > 0) && DSTPORT.TextLength > 0)
                     {
                         SendBuffer = DSTIP.Text + ",[SERV_PORT]=" + DSTPORT.Text;
                     }
                     break;
-                case 'T':  //Elmeter Type
+                case konstansok.EMTYPE:  //Elmeter Type
                     // The constructor sets SelectedIndex to 0, so a selected item exists here.
                     if (EMtype.SelectedItem.ToString().Length > 0)
                     {
                         SendBuffer = EMtype.SelectedItem.ToString();
                     }
                     break;
-                case 'P':  //Elmeter Protocol                   
+                case konstansok.EMPROT:  //Elmeter Protocol                   
                     if (EMprot.SelectedItem.ToString().Length > 0)
                     {
                         SendBuffer = EMprot.SelectedItem.ToString();
                     }
                     break;
-                case 'F':  //Serial port setting
+                case konstansok.SERIAL:  //Serial port setting
                     if (SERIAL.TextLength > 0)
                     {
                         SendBuffer = SERIAL.Text;
                     }
                     break;
-                case 'M':  //APN String
+                case konstansok.GPRSCONF1:  //APN String
                     if (APNNAME.TextLength > 0)
                     {
                         SendBuffer = APNNAME.Text;
                     }
                     break;
-                case 'N':  //APN number
+                case konstansok.GPRSCONF2:  //APN number
                     if (APNUN.TextLength > 0)
                     {
                         SendBuffer = APNUN.Text;
                     }
                     break;
-                case 'O':  //APN password
+                case konstansok.GPRSCONF3:  //APN password
                     if (APNPW.TextLength > 0)
                     {
                         SendBuffer = APNPW.Text;
@@ -1059,7 +1059,7 @@ namespace Ser1
                     break;
 
 
-                case 'p': //PING
+                case konstansok.PINGCHK: //PING
                     if ((PingAddr.TextLength > 0))
                     {
                         SendBuffer = PingAddr.Text;
@@ -1072,7 +1072,7 @@ namespace Ser1
 
                     }
                     break;
-                case 'w': //DADAT(WD)
+                case konstansok.DATAWD: //DADAT(WD)
                     if ((DadatWD.TextLength > 0))
                     {
                         string temp1 = DadatWD.Text;
@@ -1107,7 +1107,7 @@ namespace Ser1
             {
                 // Each tag must appear after position 0 of the answer. The offset skips the tag
                 // itself, for example 10 for "@NETWORK: ".
-                case ((char)0x39): //'9':
+                case konstansok.GSMNETWORK:
                     if (ReadBufferString.IndexOf("@NETWORK: ") > 0)
                     {
                         ReadBufferString = ReadBufferString.Substring(ReadBufferString.IndexOf("@NETWORK: ") + 10).Replace("\r\n", "\0");
@@ -1115,7 +1115,7 @@ namespace Ser1
                     GSMNW.Text = ReadBufferString;
 
                     break;
-                case ((char)0x44)://'D':   //CREG  //("+CREG:")
+                case konstansok.CREG: //("+CREG:")
                     if (ReadBufferString.IndexOf("+CREG:") > 0)
                     {
                         ReadBufferString = ReadBufferString.Substring(ReadBufferString.IndexOf("+CREG:")).Replace("\r\n", "\0");
@@ -1123,13 +1123,13 @@ namespace Ser1
                     textBox3.Text = ReadBufferString;
 
                     break;
-                case ((char)0x45): //'E': //EGMR
+                case konstansok.DIR: //EGMR
                     if (ReadBufferString.IndexOf("M2M_ENG.BIN") > 0)
                     {
                         textBox4.Text = ReadBufferString.Substring(ReadBufferString.IndexOf("M2M_ENG.BIN") - 24).Replace("\r\n", "\0");
                     }
                     break;
-                case ((char)0x42): //'B': //SETGPRS
+                case konstansok.APNNAME: //SETGPRS
                     if (ReadBufferString.IndexOf("@SETGPRS: ") > 0)
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[APN>STR<]=") + 11).//
@@ -1144,7 +1144,7 @@ namespace Ser1
                     APNPW.Text = Temp;
 
                     break;
-                case ((char)0x55)://'U': //LOGSEND
+                case konstansok.ULOG: //LOGSEND
                     // A line with neither "ON" nor "OFF" leaves the checkbox as it was.
                     if (ReadBufferString.IndexOf("@LOGSEND: ON") > 0)
                     {
@@ -1155,7 +1155,7 @@ namespace Ser1
                         ULog.Checked = false;
                     }
                     break;
-                case ((char)0x43): //'C': //SETTCPDATA
+                case konstansok.DSTIPPORT: //SETTCPDATA
                     if (ReadBufferString.IndexOf("@SETTCPDATA: ") > 0)
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[SERV_IP]=") + 10).//
@@ -1169,14 +1169,14 @@ namespace Ser1
                     DSTPORT.Text = Port1;
 
                     break;
-                case ((char)0x46): //'F': //SETPORT
+                case konstansok.SERIAL: //SETPORT
                     if (ReadBufferString.IndexOf("@SETPORT: ") > 0)
                     {
                         ReadBufferString = ReadBufferString.Substring(ReadBufferString.IndexOf("@SETPORT: ") + 10).Replace("\r\n", "\0");
                     }
                     SERIAL.Text = ReadBufferString;
                     break;
-                case ((char)0x54): //'T': //EMTYPE
+                case konstansok.EMTYPE:
                     if (ReadBufferString.IndexOf("@EMTYPE: ") > 0)
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[TYPE]=") + 7).//
@@ -1189,7 +1189,7 @@ namespace Ser1
 
                     break;
 
-                case ((char)0x49): //'I': //IPADDR
+                case konstansok.GPRSIPADDR: //IPADDR
                     if (ReadBufferString.IndexOf(".") > 0)
                     {
                         // 11 is the length of "T#IPADDR" plus "\r\r\n", so the substring starts at
@@ -1209,7 +1209,7 @@ namespace Ser1
                     break;
 
 
-                case ((char)0x4B): //'K': //DMCN
+                case konstansok.MONI: //DMCN
                     textBox4.Text = ReadBufferString;
                     // Lines containing "chann" are table headers and are skipped. The value is
                     // taken from the first '-', which is the start of a negative dBm figure.
@@ -1221,7 +1221,7 @@ namespace Ser1
                         }
                     }
                     break;
-                case ((char)0x4C)://'L':  NMON
+                case konstansok.MONP: //NMON
                     // A header line clears both neighbour fields. The data lines that follow fill
                     // v1, then v2. Any third or later line is ignored until the next header.
                     if (ReadBufferString.IndexOf("chann") != -1)
@@ -1250,7 +1250,7 @@ namespace Ser1
                         }
                     }
                             break;
-                case ((char)0x5A): //'Z': //TZ
+                case konstansok.TZ:
                     if (ReadBufferString.IndexOf("@TZ: ") > 0)
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[S]=") + 4).//
@@ -1262,7 +1262,7 @@ namespace Ser1
                     tbTZm.Text = Port1;
 
                     break;
-                case ((char)0x70): //'p': //PINGCHK
+                case konstansok.PINGCHK:
                     if (ReadBufferString.IndexOf("@PINGCHK: ") > 0)
                     {
                         Ip1 = ReadBufferString.Substring(ReadBufferString.IndexOf("[PING_IP]=") + 10).//
@@ -1277,7 +1277,7 @@ namespace Ser1
                     PingErr.Text = Temp;
 
                     break;
-                case ((char)0x77)://'w': //DADAT
+                case konstansok.DATAWD: //DADAT
                     if (ReadBufferString.IndexOf("@DATAWD: ") > 0)
                     {
                         ReadBufferString = ReadBufferString.Substring(ReadBufferString.IndexOf("@DATAWD: ") + 9).Replace("\r\n", "\0");

@@ -56,7 +56,6 @@ namespace Ser1
         /// </summary>
         public void asm(char cmd, Form1 frm, char info2)
         {
-            char GPRSbeginchar = 'M';
             switch (cmd)
             {
                 case konstansok.AT:
@@ -163,11 +162,11 @@ namespace Ser1
                     break;
 
                 case konstansok.GPRS:
-                    // The test always starts at 'M', the value of GPRSCONF1, and dasm moves it
-                    // through CONF2, CONF3, PPPOPEN, IPADDR and PPPCLOSE.
+                    // The test always starts at GPRSCONF1, and dasm moves it through CONF2, CONF3,
+                    // PPPOPEN, IPADDR and PPPCLOSE.
                     if (testingGPRSPhase == '1')
                     {
-                        testingGPRSPhase = GPRSbeginchar;
+                        testingGPRSPhase = konstansok.GPRSCONF1;
                     }
                     switch (testingGPRSPhase)
                     {

@@ -35,10 +35,6 @@ namespace Ser1
         public const char MONI = 'K';
         public const char MONP = 'L';
 
-        /// <summary>
-        /// 'M' is also written literally as the first test phase in asm, so changing it needs both
-        /// places changed.
-        /// </summary>
         public const char GPRSCONF1 = 'M';
         public const char GPRSCONF2 = 'N';
         public const char GPRSCONF3 = 'O';
