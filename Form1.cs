@@ -344,7 +344,7 @@ namespace Ser1
         //---------------Serial port interface Thread 
         public static void Read()
         {
-            char[] sinBufferTemp = new char[256];
+            char[] sinBufferTemp = new char[konstansok.INPUTBUFFSIZE];
             int i = 0;
             int Wd = 0;
 
@@ -367,14 +367,14 @@ namespace Ser1
                             sinBuffLock = 1;  //read active
                             // This reads at most 256 characters per poll. Longer messages are
                             // built up across polls in sinBuffer.
-                            i = serialPort1.Read(sinBufferTemp, 0, Math.Min(serialPort1.BytesToRead, 256));
+                            i = serialPort1.Read(sinBufferTemp, 0, Math.Min(serialPort1.BytesToRead, konstansok.INPUTBUFFSIZE));
                             string stringx = new string(sinBufferTemp, 0, i);
 
                             sinBuffer = sinBuffer + stringx; //collect serial interface messages to string
 
                             // The temporary array is cleared so that a shorter later read does not
                             // leave old characters behind.
-                            Array.Clear(sinBufferTemp, 0, 256);     //Clear the buff
+                            Array.Clear(sinBufferTemp, 0, konstansok.INPUTBUFFSIZE);     //Clear the buff
                         }
                         if (serialPort1.BytesToRead == 0)
                         {   //serial port is empty, ...ready to write
@@ -420,27 +420,27 @@ namespace Ser1
         {
             bool isSend = false;
 
-            switch ((char)state)
+            switch (state)
             {
-                case (char)0:
+                case 0:
                     watchdog = 10;
-                    switch ((char)SupState)
+                    switch (SupState)
                     {
-                        case (char)0: cmdQ.Qitem = 'A'; //IdReq
+                        case 0: cmdQ.Qitem = 'A'; //IdReq
                             if (ConseqAT > 3)
                             {
                                 infotext.Text = "Modem Connection OK";
                             }
                             break;
-                        case (char)1: cmdQ.Qitem = 'E'; infotext.Text = "Searching modem...";//IdReq Search
+                        case 1: cmdQ.Qitem = 'E'; infotext.Text = "Searching modem...";//IdReq Search
                             break;
-                        case (char)2: cmdQ.Qitem = 'G'; infotext.Text = "GSMNetwork Config Data Write..."; watchdog = 50; //Upload ConfigBuffer1
+                        case 2: cmdQ.Qitem = 'G'; infotext.Text = "GSMNetwork Config Data Write..."; watchdog = 50; //Upload ConfigBuffer1
                             break;
-                        case (char)3: cmdQ.Qitem = 'N'; infotext.Text = "APN Network Config Data Write..."; watchdog = 50; //Upload ConfigBuffer2
+                        case 3: cmdQ.Qitem = 'N'; infotext.Text = "APN Network Config Data Write..."; watchdog = 50; //Upload ConfigBuffer2
                             break;
-                        case (char)4: cmdQ.Qitem = 'I'; infotext.Text = "IP Config Data Write..."; watchdog = 50; //Upload ConfigBuffer3
+                        case 4: cmdQ.Qitem = 'I'; infotext.Text = "IP Config Data Write..."; watchdog = 50; //Upload ConfigBuffer3
                             break;
-                        case (char)5: cmdQ.Qitem = 'S'; infotext.Text = "Serial Data Write..."; watchdog = 50; //Upload ConfigBuffer3
+                        case 5: cmdQ.Qitem = 'S'; infotext.Text = "Serial Data Write..."; watchdog = 50; //Upload ConfigBuffer3
                             // SupState is changed to 9 before the serial-port command has been
                             // answered. When that answer comes, the 9-to-14 step runs, so the
                             // meter writes (6, 7) and the time-zone write (8) are skipped. The
@@ -451,32 +451,32 @@ namespace Ser1
                             }
                             break;
 
-                        case (char)6: cmdQ.Qitem = 'Y'; infotext.Text = "Electric Meter 1/2 Write..."; watchdog = 50;
+                        case 6: cmdQ.Qitem = 'Y'; infotext.Text = "Electric Meter 1/2 Write..."; watchdog = 50;
                             break;
 
-                        case (char)7: cmdQ.Qitem = 'P'; infotext.Text = "Electric Meter 2/2 Write..."; watchdog = 50;
+                        case 7: cmdQ.Qitem = 'P'; infotext.Text = "Electric Meter 2/2 Write..."; watchdog = 50;
                             break;
 
-                        case (char)8: cmdQ.Qitem = 'Z'; infotext.Text = "TimeZone Write..."; watchdog = 50;
+                        case 8: cmdQ.Qitem = 'Z'; infotext.Text = "TimeZone Write..."; watchdog = 50;
                             break;
 
-                        case (char)9: cmdQ.Qitem = 'L'; infotext.Text = "LOGSEND..."; watchdog = 120;      //Activate  LOG SEND 
+                        case 9: cmdQ.Qitem = 'L'; infotext.Text = "LOGSEND..."; watchdog = 120;      //Activate  LOG SEND 
                             break;
 
-                        case (char)10: cmdQ.Qitem = 'R'; infotext.Text = "READING..."; watchdog = 250;    //Download Config from modem
+                        case 10: cmdQ.Qitem = 'R'; infotext.Text = "READING..."; watchdog = 250;    //Download Config from modem
                             break;
 
-                        case (char)11: cmdQ.Qitem = 'T'; infotext.Text = "GPRS Testing..."; watchdog = 1200; //GPRS testing
+                        case 11: cmdQ.Qitem = 'T'; infotext.Text = "GPRS Testing..."; watchdog = 1200; //GPRS testing
                             break;
 
-                        case (char)12: cmdQ.Qitem = 'Q'; infotext.Text = "Monitor Network Local..."; watchdog = 120; //MONI test
+                        case 12: cmdQ.Qitem = 'Q'; infotext.Text = "Monitor Network Local..."; watchdog = 120; //MONI test
                             break;
 
-                        case (char)13: cmdQ.Qitem = 'q'; infotext.Text = "Monitor Network Neighbour..."; watchdog = 120; //MONP test
+                        case 13: cmdQ.Qitem = 'q'; infotext.Text = "Monitor Network Neighbour..."; watchdog = 120; //MONP test
                             break;
-                        case (char)14: cmdQ.Qitem = 'p'; infotext.Text = "PING Checking Info..."; watchdog = 120; //PING
+                        case 14: cmdQ.Qitem = 'p'; infotext.Text = "PING Checking Info..."; watchdog = 120; //PING
                             break;
-                        case (char)15: cmdQ.Qitem = 'w'; infotext.Text = "Data Watchdog Info..."; watchdog = 120; //Data watchdog
+                        case 15: cmdQ.Qitem = 'w'; infotext.Text = "Data Watchdog Info..."; watchdog = 120; //Data watchdog
                             break;
 
 
@@ -489,7 +489,7 @@ namespace Ser1
                     // watchdog set above are already in place when the send happens.
                     state++;
                     break;
-                case (char)1:
+                case 1:
                     infoLabel.Text = "Wait modem Response";
                     if (getAnswer())
                     {//correct answer..
@@ -706,7 +706,7 @@ namespace Ser1
                         }
                     }
                     break;
-                case (char)2:
+                case 2:
 
                     // The idle pause runs only when nothing is pending. timewait starts at 0 and
                     // leaves at 10, which is 11 ticks between idle queries.
