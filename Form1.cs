@@ -153,7 +153,6 @@ namespace Ser1
             {
                 cleatTB();
                 infoLabel.Text = "Open COM port";
-                string port = "COM" + Convert.ToString(ComNumber.Text);
                 // The port name comes from the combo box, and the settings are fixed at 9600 8N1
                 // with no handshake.
                 serialPort1.PortName = cbSerialPortName.Text;
@@ -368,9 +367,7 @@ namespace Ser1
                             // This reads at most 256 characters per poll. Longer messages are
                             // built up across polls in sinBuffer.
                             i = serialPort1.Read(sinBufferTemp, 0, Math.Min(serialPort1.BytesToRead, konstansok.INPUTBUFFSIZE));
-                            string stringx = new string(sinBufferTemp, 0, i);
-
-                            sinBuffer = sinBuffer + stringx; //collect serial interface messages to string
+                            sinBuffer = sinBuffer + new string(sinBufferTemp, 0, i); //collect serial interface messages to string
 
                             // The temporary array is cleared so that a shorter later read does not
                             // leave old characters behind.
@@ -928,7 +925,7 @@ namespace Ser1
 
                 returnValue = true;
                 //dump
-                writer.WriteLine(System.DateTime.Now.ToString("HH:mm:ss.fff") + " < " + hidePassword(sinBuffer.Substring(0, sinBuffer.Length)) + "|");
+                writer.WriteLine(System.DateTime.Now.ToString("HH:mm:ss.fff") + " < " + hidePassword(sinBuffer) + "|");
 
                 // The buffer ends in "\r\n", so IndexOf('\r') always finds a position and this
                 // shows only the first line.
@@ -967,7 +964,6 @@ namespace Ser1
         public string getString(char cmd, Int16 tc, Int16 sc, Int16 mc)
         {
             string SendBuffer = "";
-            string dot = ",";
             switch (cmd)
             {
                 case konstansok.AT:
@@ -981,7 +977,7 @@ namespace Ser1
                     {
                         // Example: APN "net", user "u" and password "p" give "net,[UN]=u,[PWD]=p".
                         // Nothing is sent while the APN field is empty.
-                        SendBuffer = APNNAME.Text + dot + "[UN]=" + APNUN.Text + dot + "[PWD]=" + APNPW.Text;
+                        SendBuffer = APNNAME.Text + ",[UN]=" + APNUN.Text + ",[PWD]=" + APNPW.Text;
                     }
                     break;
                 case konstansok.TZ:  //TimeZone
@@ -1081,8 +1077,7 @@ namespace Ser1
                         int ind = temp1.IndexOf(" /");
                         if (ind != -1)
                         {
-                            string temp2 = temp1.Substring(0, ind);
-                            SendBuffer = temp2;
+                            SendBuffer = temp1.Substring(0, ind);
                         }
                         else
                         {

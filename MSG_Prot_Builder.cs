@@ -327,18 +327,14 @@ namespace Ser1
                 {
                     // Monitoring replies come in several lines; each piece after splitting on LF
                     // is stored on its own, and may still end in CR.
-                    string[] buftemp = buf.Split('\n');
-
-                    foreach (var buf2 in buftemp)
+                    foreach (var buf2 in buf.Split('\n'))
                     {
                         frm.setString2(konstansok.MONI, TelCnt, SmsCnt, MerkCnt, buf2, false);
                     }
                 }
                 if (frm.isMONPing)
                 {
-                    string[] buftemp = buf.Split('\n');
-
-                    foreach (var buf2 in buftemp)
+                    foreach (var buf2 in buf.Split('\n'))
                     {
                         frm.setString2(konstansok.MONP, TelCnt, SmsCnt, MerkCnt, buf2, false);
                     }
@@ -449,9 +445,6 @@ namespace Ser1
         /// </summary>
         private string cheksum(string src)
         {
-            string res;
-            res = "";
-
             int len = src.Length;
             byte checksum = 0;
 
@@ -461,8 +454,7 @@ namespace Ser1
             checksum = (byte)(~checksum);
             checksum += 1;
 
-            res = Convert.ToString(checksum, 16);
-            return res;
+            return Convert.ToString(checksum, 16);
         }
     }
 }
