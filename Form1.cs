@@ -10,7 +10,7 @@ namespace Ser1
     public partial class Form1 : Form
     {
         private static bool _continue;
-        private static bool _is1 = false;
+        private static bool _readStarted = false;
         private static bool _suspend;
         /// <summary>
         /// Set to 1 by the reader thread while receiving, and back to 0 after a quiet spell.
@@ -185,7 +185,7 @@ namespace Ser1
                 _suspend = false;  //not supended thread
 
                 // to run only once
-                if (_is1 == false)
+                if (_readStarted == false)
                 {
                     // The thread is started only on the first connect. After a reconnect, the
                     // existing thread resumes when _suspend is cleared.
@@ -349,7 +349,7 @@ namespace Ser1
 
             // Setting this makes connect skip Start on a later connect. A Thread can be started
             // only once, so a disconnect suspends the loop instead of ending it.
-            _is1 = true;
+            _readStarted = true;
 
             while (_continue)                   //first serial port needs to be opened
             {
